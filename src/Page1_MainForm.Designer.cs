@@ -87,7 +87,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
             // buttonAbout
             // 
             this.buttonAbout.Anchor = (global::System.Windows.Forms.AnchorStyles)(global::System.Windows.Forms.AnchorStyles.Bottom | global::System.Windows.Forms.AnchorStyles.Left);
-            this.buttonAbout.Image = global::My.Resources.Resources.info_24;
+            this.buttonAbout.Image = My.Resources.Resources.info_24;
             this.buttonAbout.ImageAlign = global::System.Drawing.ContentAlignment.MiddleRight;
             this.buttonAbout.Location = new global::System.Drawing.Point(119, 10);
             this.buttonAbout.Name = "buttonAbout";
@@ -101,7 +101,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
             // 
             this.buttonPrevious.Anchor = global::System.Windows.Forms.AnchorStyles.Bottom;
             this.buttonPrevious.Enabled = false;
-            this.buttonPrevious.Image = global::My.Resources.Resources.left_2_arrow_24;
+            this.buttonPrevious.Image = My.Resources.Resources.left_2_arrow_24;
             this.buttonPrevious.ImageAlign = global::System.Drawing.ContentAlignment.BottomLeft;
             this.buttonPrevious.Location = new global::System.Drawing.Point(258, 10);
             this.buttonPrevious.Name = "buttonPrevious";
@@ -113,7 +113,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
             // buttonNext
             // 
             this.buttonNext.Anchor = global::System.Windows.Forms.AnchorStyles.Bottom;
-            this.buttonNext.Image = global::My.Resources.Resources.arrow_24;
+            this.buttonNext.Image = My.Resources.Resources.arrow_24;
             this.buttonNext.ImageAlign = global::System.Drawing.ContentAlignment.MiddleRight;
             this.buttonNext.Location = new global::System.Drawing.Point(365, 10);
             this.buttonNext.Name = "buttonNext";
@@ -126,7 +126,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
             // buttonHelp
             // 
             this.buttonHelp.Anchor = (global::System.Windows.Forms.AnchorStyles)(global::System.Windows.Forms.AnchorStyles.Bottom | global::System.Windows.Forms.AnchorStyles.Left);
-            this.buttonHelp.Image = global::My.Resources.Resources.help_24;
+            this.buttonHelp.Image = My.Resources.Resources.help_24;
             this.buttonHelp.ImageAlign = global::System.Drawing.ContentAlignment.MiddleRight;
             this.buttonHelp.Location = new global::System.Drawing.Point(12, 10);
             this.buttonHelp.Name = "buttonHelp";
@@ -139,7 +139,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
             // buttonExit
             // 
             this.buttonExit.Anchor = (global::System.Windows.Forms.AnchorStyles)(global::System.Windows.Forms.AnchorStyles.Bottom | global::System.Windows.Forms.AnchorStyles.Right);
-            this.buttonExit.Image = global::My.Resources.Resources.door_back_24;
+            this.buttonExit.Image = My.Resources.Resources.door_back_24;
             this.buttonExit.ImageAlign = global::System.Drawing.ContentAlignment.MiddleRight;
             this.buttonExit.Location = new global::System.Drawing.Point(614, 10);
             this.buttonExit.Name = "buttonExit";
@@ -199,7 +199,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
             this.PictureBox1.Anchor = (global::System.Windows.Forms.AnchorStyles)((global::System.Windows.Forms.AnchorStyles.Top | global::System.Windows.Forms.AnchorStyles.Bottom | global::System.Windows.Forms.AnchorStyles.Left));
             this.PictureBox1.BackColor = global::System.Drawing.Color.White;
             this.PictureBox1.BackgroundImageLayout = global::System.Windows.Forms.ImageLayout.None;
-            this.PictureBox1.Image = global::My.Resources.Resources.CalranexMain;
+            this.PictureBox1.Image = My.Resources.Resources.CalranexMain;
             this.PictureBox1.Location = new global::System.Drawing.Point(0, 0);
             this.PictureBox1.Name = "PictureBox1";
             this.PictureBox1.Padding = new global::System.Windows.Forms.Padding(20, 0, 0, 0);

@@ -121,15 +121,15 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
             }
 
             // Restore settings
-            Left = global::My.Settings.Default.PosX < 1 ? Left : global::My.Settings.Default.PosX;
-            Top = global::My.Settings.Default.PosY < 1 ? Top : global::My.Settings.Default.PosY;
-            Width = global::My.Settings.Default.SizeW < 1 ? Width : global::My.Settings.Default.SizeW;
-            Height = global::My.Settings.Default.SizeH < 1 ? Height : global::My.Settings.Default.SizeH;
+            Left = My.Settings.Default.PosX < 1 ? Left : My.Settings.Default.PosX;
+            Top = My.Settings.Default.PosY < 1 ? Top : My.Settings.Default.PosY;
+            Width = My.Settings.Default.SizeW < 1 ? Width : My.Settings.Default.SizeW;
+            Height = My.Settings.Default.SizeH < 1 ? Height : My.Settings.Default.SizeH;
 
             // If the currently stored CSV folder is empty or does not exist, create a folder in the
             // current application directory and use that path.
-            if (global::My.Settings.Default.CSVFolder.Length == 0 ||
-                !System.IO.Directory.Exists(global::My.Settings.Default.CSVFolder))
+            if (My.Settings.Default.CSVFolder.Length == 0 ||
+                !System.IO.Directory.Exists(My.Settings.Default.CSVFolder))
             {
                 string pPath = AppDomain.CurrentDomain.BaseDirectory + "CSV";
                 if (!Logger.CreateTempFolder(pPath, false))
@@ -144,7 +144,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
             }
             else
             {
-                _txtCSVFolderPath.Text = global::My.Settings.Default.CSVFolder;
+                _txtCSVFolderPath.Text = My.Settings.Default.CSVFolder;
             }
 
             // Set up logger basics with some basic information

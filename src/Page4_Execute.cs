@@ -79,6 +79,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
             if (Logger.SuppressPopups)
             {
                 Visible = false;
+                _dateNow = DateAndTime.Now;
                 DoExport();
             }
         }
