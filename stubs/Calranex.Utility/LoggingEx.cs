@@ -23,9 +23,9 @@ namespace Calranex.Utility
             try
             {
                 Directory.CreateDirectory(_folder);
-                string separator = _folder.EndsWith("\\") || _folder.EndsWith("/") ? "" : "\\";
-                CurrentLogFileName = _folder + separator + pPrefix + "_" + pServerName + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + "." + pExtension;
-                _writer = new StreamWriter(CurrentLogFileName, false);
+                CurrentLogFileName = Path.Combine(_folder.Replace('\\', Path.DirectorySeparatorChar),
+                    pPrefix + "_" + pServerName + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + "." + pExtension);
+                _writer = new StreamWriter(CurrentLogFileName, false) { AutoFlush = true };
                 return true;
             }
             catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is ArgumentException)
