@@ -141,7 +141,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
             this.lblSubject.AutoSize = true;
             this.lblSubject.Location = new global::System.Drawing.Point(12, 198);
             this.lblSubject.Name = "lblSubject";
-            this.lblSubject.Text = "Subject (%Connection_Server% is the server's name):";
+            this.lblSubject.Text = "Subject:";
             // 
             // txtSubject
             // 

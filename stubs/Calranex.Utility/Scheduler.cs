@@ -2,6 +2,7 @@
 // it records the task in a file under the user's application data (Calranex/ScheduledTasks) and runs nothing.
 using System;
 using System.IO;
+using System.Reflection;
 
 namespace Calranex.Utility
 {
@@ -23,6 +24,11 @@ namespace Calranex.Utility
         /// <param name="pFourth">accepted; no caller shows its use</param>
         public bool ScheduleNewTask(string pProgram, string pArguments, string pDescription, bool pFourth)
         {
+            // under Mono the process is the runtime, which the task runs with the program's assembly
+            if (Type.GetType("Mono.Runtime") != null && !pProgram.EndsWith(".exe", StringComparison.OrdinalIgnoreCase))
+            {
+                pArguments = "\"" + Assembly.GetEntryAssembly()?.Location + "\" " + pArguments;
+            }
             try
             {
                 Directory.CreateDirectory(TasksFolder);

@@ -40,7 +40,7 @@ INSERT INTO vw_Partition VALUES ('20000000-0000-0000-0000-000000000001', 'cuc-pu
 INSERT INTO vw_ScheduleSet VALUES ('30000000-0000-0000-0000-000000000001', 'Weekdays'),
                                   ('30000000-0000-0000-0000-000000000002', 'All Hours');
 INSERT INTO vw_MediaSwitch VALUES ('40000000-0000-0000-0000-000000000001', 'CUCM Cluster');
-INSERT INTO vw_TimeZone VALUES (35, '(GMT-05:00) Eastern Time (US & Canada)'), (110, '(GMT+01:00) Paris');
+INSERT INTO vw_TimeZone VALUES (35, '(GMT-05:00) Eastern Time (US & Canada)'), (110, '(GMT+01:00) Brussels, Copenhagen, Madrid, Paris');
 INSERT INTO vw_Subscriber VALUES ('50000000-0000-0000-0000-000000000001', 'operator'),
                                  ('50000000-0000-0000-0000-000000000002', 'mjones');
 INSERT INTO vw_DistributionList VALUES ('60000000-0000-0000-0000-000000000001', 'sales-team');
