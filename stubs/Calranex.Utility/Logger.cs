@@ -39,7 +39,8 @@ namespace Calranex.Utility
             }
         }
 
-        public static bool CreateTempFolder(string pPath, bool pClearContents)
+        /// <param name="pSecond">accepted; no caller shows its use</param>
+        public static bool CreateTempFolder(string pPath, bool pSecond)
         {
             try
             {
