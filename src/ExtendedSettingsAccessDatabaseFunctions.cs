@@ -76,7 +76,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                 {
                     aCommand.ExecuteNonQuery();
                 }
-                catch (InvalidOperationException e)
+                catch (Exception e) when (e is InvalidOperationException || e is OleDbException)
                 {
                     Logger.Log("(error) deleting server settings from settings.mdb database in SaveHandlersSelectedForOutput on ExtendedSettingsAccessDatabaseFunctions: " + e.Message, true, true, false, false, true, false, false);
                 }
@@ -101,7 +101,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                         {
                             aCommand.ExecuteNonQuery();
                         }
-                        catch (InvalidOperationException e)
+                        catch (Exception e) when (e is InvalidOperationException || e is OleDbException)
                         {
                             Logger.Log("(error) adding handler to settings.MDB in SaveHandlersSelectedForOutput on ExtendedSettingsAccessDatabaseFunctions:" + e.Message, true, true, false, false, true, false, false);
                             return false;
@@ -142,7 +142,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                 {
                     reader = selectCommand.ExecuteReader();
                 }
-                catch (InvalidOperationException e)
+                catch (Exception e) when (e is InvalidOperationException || e is OleDbException)
                 {
                     Logger.Log("(error) fetching settings for server in LoadHandlersSelectedForOutput on ExtendedSettingsAccessDatabaseFunctions:" + e.Message, true, true, false, false, true, false, false);
                     return false;
@@ -202,7 +202,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                 {
                     aCommand.ExecuteNonQuery();
                 }
-                catch (InvalidOperationException e)
+                catch (Exception e) when (e is InvalidOperationException || e is OleDbException)
                 {
                     Logger.Log("(error) deleting server settings from settings.mdb database in SaveItemsSelectedForOutput on ExtendedSettingsAccessDatabaseFunctions: " + e.Message, true, true, false, false, true, false, false);
                 }
@@ -219,7 +219,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                 {
                     i = aCommand.ExecuteNonQuery();
                 }
-                catch (InvalidOperationException e)
+                catch (Exception e) when (e is InvalidOperationException || e is OleDbException)
                 {
                     Logger.Log("(error) inserting selected settings into settings.mdb database in SaveItemsSelectedForOutput on ExtendedSettingsAccessDatabaseFunctions: " + e.Message, true, true, false, false, true, false, false);
                 }
@@ -258,7 +258,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                 {
                     reader = selectCommand.ExecuteReader();
                 }
-                catch (InvalidOperationException e)
+                catch (Exception e) when (e is InvalidOperationException || e is OleDbException)
                 {
                     Logger.Log("(error) fetching settings for server in LoadItemsSelectedForOutput on ExtendedSettingsAccessDatabaseFunctions:" + e.Message, true, true, false, false, true, false, false);
                     return false;
@@ -266,6 +266,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
 
                 if (reader == null || !reader.HasRows)
                 {
+                    if (reader != null) reader.Dispose();
                     return true;
                 }
                 reader.Read();
@@ -323,7 +324,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                 {
                     count = (int)(selectCommand.ExecuteScalar());
                 }
-                catch (InvalidOperationException e)
+                catch (Exception e) when (e is InvalidOperationException || e is OleDbException)
                 {
                     Logger.Log("(error) fetching settings for server in GetSelectedHandlerCount on ExtendedSettingsAccessDatabaseFunctions:" + e.Message, true, true, false, false, true, false, false);
                     return 0;
@@ -359,7 +360,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                 {
                     lCommand.ExecuteNonQuery();
                 }
-                catch (InvalidOperationException e)
+                catch (Exception e) when (e is InvalidOperationException || e is OleDbException)
                 {
                     Logger.Log(
                         "(error) clearing email notification table in SaveEmailNotificationSettings on ExtendedSettingsAccessDatabaseFunctions:" +
@@ -386,7 +387,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                 {
                     lCommand.ExecuteNonQuery();
                 }
-                catch (InvalidOperationException e)
+                catch (Exception e) when (e is InvalidOperationException || e is OleDbException)
                 {
                     Logger.Log(
                         "(error) inserting selected settings into settings.mdb database in SaveItemsSelectedForOutput on ExtendedSettingsAccessDatabaseFunctions: " +
@@ -429,7 +430,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                 {
                     reader = lCommand.ExecuteReader();
                 }
-                catch (InvalidOperationException e)
+                catch (Exception e) when (e is InvalidOperationException || e is OleDbException)
                 {
                     Logger.Log(
                         "(error) fetching email notification data in GetEmailNotificationSettings on ExtendedSettingsAccessDatabaseFunctions:" +

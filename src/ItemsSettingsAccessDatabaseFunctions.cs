@@ -133,7 +133,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                 myOleDbCommand.Parameters.AddWithValue("@MinRev", pConnectionServer.UnityVersionRev);
                 myOleDbCommand.Parameters.AddWithValue("@CoResOK", true);
 
-                myOleDbCommand.CommandText = "SELECT * FROM Items WHERE (MinMajor < @MinMajor) OR (MinMajor = @MinMajor AND MinMinor < @MinMinor) OR (MinMajor = @MinMajor AND MinMinor = @MinMinor AND MinRev <= @MinRev)";
+                myOleDbCommand.CommandText = "SELECT * FROM Items WHERE ((MinMajor < @MinMajor) OR (MinMajor = @MinMajor AND MinMinor < @MinMinor) OR (MinMajor = @MinMajor AND MinMinor = @MinMinor AND MinRev <= @MinRev))";
                 
                 Logger.Log("[debug] PopulateListBoxWithOutputItems CommandText=" + myOleDbCommand.CommandText,
                     true, false, true, true, false, false, false);
@@ -141,7 +141,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                 // Only include the CoRes filter if the server configured is a CoRes server
                 if (pConnectionServer.UnityVersionIsCoRes)
                 {
-                    myOleDbCommand.CommandText += " AND (CoResOK == @CoResOK)";
+                    myOleDbCommand.CommandText += " AND (CoResOK = @CoResOK)";
                 }
 
                 myOleDbCommand.CommandText += "  ORDER BY ShortDescription";
@@ -181,6 +181,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                     ConnectionItemObject addItem = new ConnectionItemObject(items[@"ShortDescription"].ToString(), ((int)items[@"ID"]), items[@"ColumnName"].ToString());
                     pListBox.Items.Add(addItem);
                 }
+                items.Dispose();
             }
             return true;
         }
@@ -226,9 +227,12 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                 }
 
                 // Return whatever is in the Description field
-                if (items != null && items.Read())
+                using (items)
                 {
-                    return items[0].ToString();
+                    if (items != null && items.Read())
+                    {
+                        return items[0].ToString();
+                    }
                 }
 
                 return "";
@@ -298,9 +302,12 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                     return "";
                 }
 
-                if (reader != null && reader.Read())
+                using (reader)
                 {
-                    return reader[0] + Environment.NewLine + Environment.NewLine + "Column Header=" + itemId.HeaderString;
+                    if (reader != null && reader.Read())
+                    {
+                        return reader[0] + Environment.NewLine + Environment.NewLine + "Column Header=" + itemId.HeaderString;
+                    }
                 }
             }
             return "";

@@ -97,7 +97,8 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
         {
             if (chkListItems.CheckedItems.Count < 1)
             {
-                System.Windows.Forms.MessageBox.Show("You must select at least one item for output to CSV before continuing.");
+                if (!Calranex.Utility.Logger.SuppressPopups)
+                    System.Windows.Forms.MessageBox.Show("You must select at least one item for output to CSV before continuing.");
                 return false;
             }
 

@@ -845,8 +845,8 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                 AddItemToOutputLine(actionString, false);
             }
 
-            // if we have fewer than 5 greeting types, add (error) to CSV output
-            for (int i = iCount, loopTo1 = 4; i <= loopTo1; i++)
+            // if we have fewer than 7 greeting types, add (error) to CSV output
+            for (int i = iCount, loopTo1 = 6; i <= loopTo1; i++)
             {
                 if (Debugger.IsAttached)
                     Debugger.Break();
@@ -939,7 +939,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
             }
             else
             {
-                AddItemToOutputLine(CultureInfo.GetCultureInfo(Conversions.ToInteger(_dtCallHandler.Rows[0]["Language"])).ThreeLetterWindowsLanguageName, false);
+                AddItemToOutputLine(CultureInfo.GetCultureInfo(languageId).ThreeLetterWindowsLanguageName, false);
             }
         }
 
@@ -1150,7 +1150,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                     AddItemToOutputLine("(error)", false);
                     if (Debugger.IsAttached)
                         Debugger.Break();
-                    break;
+                    continue;
                 }
                 if (tblGreetingWAV != null && tblGreetingWAV.Rows.Count > 0)
                 {

@@ -68,6 +68,24 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump.Tests
         }
 
         [Fact]
+        public void AHandlerWithNoLanguageIsExportedInUsEnglish()
+        {
+            Gui.OpenWizard();
+            Gui.TickHandlers("Sales");
+            Gui.CheckItems(Items.Display_Name, Items.Language);
+            void Server(string pSql) => Gui.Run(() => new System.Data.Odbc.OdbcCommand(pSql, GlobalItems.CurrentConnectionServer.CxnDbConnection).ExecuteNonQuery());
+            Server("UPDATE vw_CallHandler SET Language = NULL WHERE DisplayName = 'Sales'");
+            try
+            {
+                Assert.Equal("Sales, ENU", Gui.Export()[1]);
+            }
+            finally
+            {
+                Server("UPDATE vw_CallHandler SET Language = 1036 WHERE DisplayName = 'Sales'");
+            }
+        }
+
+        [Fact]
         public void CancelSkipsTheHandlersNotYetExported()
         {
             Gui.OpenWizard();

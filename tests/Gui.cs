@@ -133,10 +133,10 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump.Tests
             return System.Text.RegularExpressions.Regex.Split(pLine, pSeparator + "(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)");
         }
 
-        /// <summary>The first value that a query finds in the settings.mdb beside the program.</summary>
-        internal static object Settings(string pQuery)
+        /// <summary>The first value that a query finds in the settings.mdb (or other .mdb) beside the program.</summary>
+        internal static object Settings(string pQuery, string pFile = "settings.mdb")
         {
-            using (Mono.Data.Sqlite.SqliteConnection settings = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + AppDomain.CurrentDomain.BaseDirectory + "settings.mdb"))
+            using (Mono.Data.Sqlite.SqliteConnection settings = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + AppDomain.CurrentDomain.BaseDirectory + pFile))
             using (Mono.Data.Sqlite.SqliteCommand query = new Mono.Data.Sqlite.SqliteCommand(pQuery, settings))
             {
                 settings.Open();

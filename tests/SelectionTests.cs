@@ -26,6 +26,10 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump.Tests
                 Assert.True(ExtendedSettingsAccessDatabaseFunctions.SaveHandlersSelectedForOutput(Gui.Server, page.GridCallHandlers));
                 Assert.Equal(1, ExtendedSettingsAccessDatabaseFunctions.GetSelectedHandlerCount(Gui.Server));
                 Assert.Equal("c0000000-0000-0000-0000-000000000003", Gui.Settings("SELECT ObjectID FROM SelectedHandlers"));
+
+                // the same handler saved for the cluster's other server breaks the key: refused, not thrown
+                Assert.False(ExtendedSettingsAccessDatabaseFunctions.SaveHandlersSelectedForOutput("127.0.0.1", page.GridCallHandlers));
+                Assert.Equal(1, ExtendedSettingsAccessDatabaseFunctions.GetSelectedHandlerCount(Gui.Server));
             });
         }
 
@@ -33,16 +37,28 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump.Tests
         public void OutputItemsAreFilteredByTheServersVersion()
         {
             Gui.OpenWizard();
-            int Count(int pMajor, int pMinor, int pRev)
+            int Count(int pMajor, int pMinor, int pRev, bool pCoRes = false)
             {
                 CheckedListBox list = new CheckedListBox();
-                Assert.True(ItemsSettingsAccessDatabaseFunctions.PopulateListBoxWithOutputItems(new ConnectionServer { UnityVersionMajor = pMajor, UnityVersionMinor = pMinor, UnityVersionRev = pRev }, list));
+                Assert.True(ItemsSettingsAccessDatabaseFunctions.PopulateListBoxWithOutputItems(new ConnectionServer { UnityVersionMajor = pMajor, UnityVersionMinor = pMinor, UnityVersionRev = pRev, UnityVersionIsCoRes = pCoRes }, list));
                 return list.Items.Count;
             }
             Assert.Equal(29, Count(12, 5, 1));
             Assert.Equal(28, Count(8, 5, 0));
             Assert.Equal(27, Count(7, 0, 1));
             Assert.Equal(0, Count(2, 0, 9));
+
+            // an item not allowed on a co-resident server is left out there, whatever the version
+            Gui.Settings("UPDATE Items SET CoResOK = 0 WHERE ID = " + Items.Send_Secure_Message_Setting, "items.mdb");
+            try
+            {
+                Assert.Equal(28, Count(12, 5, 1, true));
+                Assert.Equal(29, Count(12, 5, 1));
+            }
+            finally
+            {
+                Gui.Settings("UPDATE Items SET CoResOK = 1 WHERE ID = " + Items.Send_Secure_Message_Setting, "items.mdb");
+            }
         }
 
         [Fact]
@@ -60,6 +76,28 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump.Tests
                 Assert.True(ItemsSettingsAccessDatabaseFunctions.IsItemIdChecked(list, Items.Owners));
                 Assert.False(ItemsSettingsAccessDatabaseFunctions.IsItemIdChecked(list, Items.Language));
             });
+        }
+
+        [Fact]
+        public void NoOutputItemCheckedIsRefusedWithAMessageButNoPopupInASilentRun()
+        {
+            Gui.OpenWizard();
+            Gui.CheckItems(0);
+            Gui.Dialogs.Clear();
+            Gui.Run(() =>
+            {
+                Assert.False(Page3_SelectOutputItems.Default.OKToProceed());
+                Logger.SuppressPopups = true;
+                try
+                {
+                    Assert.False(Page3_SelectOutputItems.Default.OKToProceed());
+                }
+                finally
+                {
+                    Logger.SuppressPopups = false;
+                }
+            });
+            Assert.Equal(new[] { "You must select at least one item for output to CSV before continuing." }, Gui.Dialogs);
         }
 
         [Fact]
