@@ -395,173 +395,173 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                 Logger.Log("[debug] fetching data for item:" + theItem.DisplayName, true, false, false, true);
                 switch (theItem.Id)
                 {
-                    case 86: // After message action
+                    case Items.After_Message_Action: // After message action
                         {
                             GetValue_After_Message_Action();
                             break;
                         }
 
-                    case 91: // Edit message template
+                    case Items.Allow_Edit_Message: // Edit message template
                         {
                             AddItemToOutputLine(_dtCallHandler.Rows[0]["EditMsg"].ToString(), false);
                             break;
                         }
 
-                    case 8: // Caller Input Busy
+                    case Items.Busy_Action: // Caller Input Busy
                         {
                             GetValue_Busy_Action();
                             break;
                         }
 
-                    case 9: // Caller Input Key Caller Actions
+                    case Items.Caller_Input_Key_Actions: // Caller Input Key Caller Actions
                         {
                             GetValue_Caller_Input_Key_Actions();
                             break;
                         }
 
-                    case 15: // Creation Time
+                    case Items.Date_of_user_creation: // Creation Time
                         {
                             AddItemToOutputLine(_dtCallHandler.Rows[0]["CreationTime"].ToString(), false);
                             break;
                         }
 
-                    case 19: // DisplayName / Name
+                    case Items.Display_Name: // DisplayName / Name
                         {
                             AddItemToOutputLine(_dtCallHandler.Rows[0]["DisplayName"].ToString(), false);
                             break;
                         }
 
-                    case 92: // Dispatch delivery
+                    case Items.Set_For_Dispatch_Delivery: // Dispatch delivery
                         {
                             AddItemToOutputLine(_dtCallHandler.Rows[0]["Dispatchdelivery"].ToString(), false);
                             break;
                         }
 
-                    case 48: // DTMF Access ID
+                    case Items.Extension: // DTMF Access ID
                         {
                             AddItemToOutputLine(_dtCallHandler.Rows[0]["DTMFAccessID"].ToString(), false);
                             break;
                         }
 
-                    case 26: // Enabled
+                    case Items.Greetings_Enabled: // Enabled
                         {
                             GetValue_Greetings_Enabled();
                             break;
                         }
 
-                    case 94: // After Greeting After Actions
+                    case Items.Greeting_After_Action: // After Greeting After Actions
                         {
                             GetValue_Greetings_After_Action();
                             break;
                         }
 
-                    case 93: // Greetings WAV WAV data
+                    case Items.Greeting_WAV_Files: // Greetings WAV WAV data
                         {
                             GetValue_Greetings_WAV();
                             break;
                         }
 
-                    case 27: // Language
+                    case Items.Language: // Language
                         {
                             GetValue_Language();
                             break;
                         }
 
-                    case 30: // Location
+                    case Items.Location_Name: // Location
                         {
                             query = "SELECT DisplayName FROM vw_Location WHERE ObjectID=?";
                             AddItemToOutputLine(GlobalItems.CurrentConnectionServer.DatabaseFunctions.GetSingleValueFromQuery(query, false, "(error)", _dtCallHandler.Rows[0]["LocationObjectID"]), false);
                             break;
                         }
 
-                    case 90: // Maximum Message Length
+                    case Items.Maximum_Message_Length: // Maximum Message Length
                         {
                             AddItemToOutputLine(_dtCallHandler.Rows[0]["MaxMsgLen"].ToString(), false);
                             break;
                         }
 
-                    case 85: // Message Recipient
+                    case Items.Message_Recipient: // Message Recipient
                         {
                             GetValue_MessageRecipient();
                             break;
                         }
 
-                    case 84: // Owners
+                    case Items.Owners: // Owners
                         {
                             GetValue_Owners();
                             break;
                         }
 
-                    case 46: // Partition
+                    case Items.Partition_Name: // Partition
                         {
                             query = "SELECT name FROM vw_Partition WHERE ObjectID=?";
                             AddItemToOutputLine(GlobalItems.CurrentConnectionServer.DatabaseFunctions.GetSingleValueFromQuery(query, false, "(error)", _dtCallHandler.Rows[0]["PartitionObjectID"]), false);
                             break;
                         }
 
-                    case 74: // Play post greeting  recording
+                    case Items.Post_Greeting_Recording: // Play post greeting  recording
                         {
                             AddItemToOutputLine(_dtCallHandler.Rows[0]["PlayPostGreetingRecording"].ToString(), false);
                             break;
                         }
 
-                    case 53: // Rings to Wait
+                    case Items.Rings_To_Wait: // Rings to Wait
                         {
                             GetValue_Rings_to_Wait();
                             break;
                         }
 
-                    case 55: // Schedule
+                    case Items.Schedule_Name: // Schedule
                         {
                             query = "SELECT DisplayName FROM vw_ScheduleSet WHERE ObjectID=?";
                             AddItemToOutputLine(GlobalItems.CurrentConnectionServer.DatabaseFunctions.GetSingleValueFromQuery(query, false, "(error)", _dtCallHandler.Rows[0]["ScheduleSetObjectID"]), false);
                             break;
                         }
 
-                    case 52: // Send Secure Messages
+                    case Items.Send_Secure_Message_Setting: // Send Secure Messages
                         {
                             AddItemToOutputLine(_dtCallHandler.Rows[0]["SendSecureMsg"].ToString(), false);
                             break;
                         }
 
-                    case 87: // Send Private Messages
+                    case Items.Send_Private_Message_Setting: // Send Private Messages
                         {
                             AddItemToOutputLine(_dtCallHandler.Rows[0]["SendPrivateMsg"].ToString(), false);
                             break;
                         }
 
-                    case 89: // Send Urgent Messages
+                    case Items.Send_Urgent_Message_Setting: // Send Urgent Messages
                         {
                             AddItemToOutputLine(_dtCallHandler.Rows[0]["SendUrgentMsg"].ToString(), false);
                             break;
                         }
 
-                    case 60: // Switch
+                    case Items.Switch_Name: // Switch
                         {
                             query = "SELECT DisplayName FROM vw_MediaSwitch WHERE ObjectID=?";
                             AddItemToOutputLine(GlobalItems.CurrentConnectionServer.DatabaseFunctions.GetSingleValueFromQuery(query, false, "(error)", _dtCallHandler.Rows[0]["MediaSwitchObjectID"]), false);
                             break;
                         }
 
-                    case 88: // TimeZone
+                    case Items.Timezone: // TimeZone
                         {
                             GetValue_Timezone();
                             break;
                         }
 
-                    case 65: // Transfer Number
+                    case Items.Transfer_Number: // Transfer Number
                         {
                             GetValue_Transfer_Number();
                             break;
                         }
 
-                    case 67: // Transfer Type
+                    case Items.Transfer_Type: // Transfer Type
                         {
                             GetValue_Transfer_Type();
                             break;
                         }
 
-                    case 69: // Voice Name Enabled
+                    case Items.Voice_Name_Recorded: // Voice Name Enabled
                         {
                             if (_dtCallHandler.Rows[0]["VoiceName"].ToString().Length < 1)
                             {
@@ -574,7 +574,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                             break;
                         }
 
-                    case 70: // Voice Name WAV
+                    case Items.Voice_Name_WAV_File_Name: // Voice Name WAV
                         {
                             GetValue_Voice_Name_WAV_File();
                             break;
