@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using Calranex.UnityConnection.Utilities;
 using Calranex.Utility;
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 namespace Calranex.Unity.Connection.CallHandlerDataDump
 {
     public partial class Page4_Execute : FrmWizardPageBase
@@ -113,7 +112,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
         private void DoExport()
         {
             // setup UI elements for exporting
-            ProgressBar1.Maximum = Conversions.ToInteger(ExtendedSettingsAccessDatabaseFunctions.GetSelectedHandlerCount(GlobalItems.CurrentConnectionServer.DatabaseServerName));
+            ProgressBar1.Maximum = ExtendedSettingsAccessDatabaseFunctions.GetSelectedHandlerCount(GlobalItems.CurrentConnectionServer.DatabaseServerName);
             textProgress.Clear();
             ProgressBar1.Minimum = 0;
             ProgressBar1.Value = 0;
@@ -193,7 +192,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
         private void OutputHeaderLine()
         {
             _csvOutputLine.Clear();
-            for (int i = 0, loopTo = Page3_SelectOutputItems.Default.chkListItems.CheckedItems.Count - 1; i <= loopTo; i++)
+            for (int i = 0; i < Page3_SelectOutputItems.Default.chkListItems.CheckedItems.Count; i++)
             {
                 var theItem = (ItemsSettingsAccessDatabaseFunctions.ConnectionItemObject)Page3_SelectOutputItems.Default.chkListItems.CheckedItems[i];
                 AddItemToOutputLine(theItem.HeaderString, true);
@@ -384,7 +383,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
             // iterate through all selected items
             ItemsSettingsAccessDatabaseFunctions.ConnectionItemObject theItem;
             _csvOutputLine.Clear();
-            for (int i = 0, loopTo = Page3_SelectOutputItems.Default.chkListItems.CheckedItems.Count - 1; i <= loopTo; i++)
+            for (int i = 0; i < Page3_SelectOutputItems.Default.chkListItems.CheckedItems.Count; i++)
             {
                 theItem = Page3_SelectOutputItems.Default.chkListItems.CheckedItems[i] as ItemsSettingsAccessDatabaseFunctions.ConnectionItemObject;
                 if (theItem == null)
@@ -596,7 +595,6 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
 
             // dispose of handler info 
             _dtCallHandler?.Dispose();
-            _dtCallHandler?.Dispose();
         }
 
 
@@ -744,7 +742,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                 if (Debugger.IsAttached)
                     Debugger.Break();
                 Logger.Log("(error) fewer than 3 transfer rules found for this user", true);
-                for (int j = i, loopTo = 2; j <= loopTo; j++)
+                for (int j = i; j < 3; j++)
                     AddItemToOutputLine("(error)", false);
             }
         }
@@ -846,7 +844,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
             }
 
             // if we have fewer than 7 greeting types, add (error) to CSV output
-            for (int i = iCount, loopTo1 = 6; i <= loopTo1; i++)
+            for (int i = iCount; i < 7; i++)
             {
                 if (Debugger.IsAttached)
                     Debugger.Break();
@@ -912,7 +910,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
             }
 
             // if we have fewer than 5 greeting types, throw an error and add (error) to CSV output
-            for (int i = iCount, loopTo1 = 4; i <= loopTo1; i++)
+            for (int i = iCount; i < 5; i++)
             {
                 if (Debugger.IsAttached)
                     Debugger.Break();
@@ -968,7 +966,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
             }
 
             // if >= 3 rows are not returned, throw an error
-            for (int j = i, loopTo = 2; j <= loopTo; j++)
+            for (int j = i; j < 3; j++)
             {
                 if (Debugger.IsAttached)
                     Debugger.Break();
@@ -1001,7 +999,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
             }
 
             // if >= 3 rows are not returned, throw an error
-            for (int j = i, loopTo = 2; j <= loopTo; j++)
+            for (int j = i; j < 3; j++)
             {
                 if (Debugger.IsAttached)
                     Debugger.Break();
@@ -1036,7 +1034,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
             }
 
             // if >= 3 rows are not returned, throw an error
-            for (int j = i, loopTo = 2; j <= loopTo; j++)
+            for (int j = i; j < 3; j++)
             {
                 if (Debugger.IsAttached)
                     Debugger.Break();

@@ -34,7 +34,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump.My {
             {
                 GlobalItems.CLIArguments = "";
                 //Read any passed arguments
-                for (int i = 0, loopTo = this.CommandLineArgs.Count - 1; i <= loopTo; i++)
+                for (int i = 0; i < this.CommandLineArgs.Count; i++)
                     GlobalItems.CLIArguments = GlobalItems.CLIArguments + this.CommandLineArgs[i] + " ";
 
                 this.IsSingleInstance = true;

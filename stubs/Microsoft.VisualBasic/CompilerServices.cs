@@ -1,18 +1,9 @@
-// Stand-in for Microsoft.VisualBasic (Debian's Mono ships no Microsoft.VisualBasic.dll): the conversion and
-// date helpers and the attribute that Page4_Execute uses.
+// Stand-in for Microsoft.VisualBasic (Debian's Mono ships no Microsoft.VisualBasic.dll): the date and
+// DBNull helpers and the attribute that Page4_Execute uses.
 using System;
-using System.Globalization;
 
 namespace Microsoft.VisualBasic.CompilerServices
 {
-    public static class Conversions
-    {
-        public static int ToInteger(object value)
-        {
-            return Convert.ToInt32(value, CultureInfo.CurrentCulture);
-        }
-    }
-
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class DesignerGeneratedAttribute : Attribute
     {
