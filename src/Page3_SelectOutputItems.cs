@@ -49,7 +49,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
 
             labelTitle.Text = "Select Output Items";
 
-            if (ExtendedSettingsAccessDatabaseFunctions.LoadItemsSelectedForOutput(GlobalItems.CurrentConnectionServer.DatabaseServerName, (chkListItems)) == false)
+            if (ExtendedSettingsAccessDatabaseFunctions.LoadItemsSelectedForOutput(GlobalItems.CurrentConnectionServer.DatabaseServerName, chkListItems) == false)
             {
                 Calranex.Utility.Logger.Log("(error) loading previous settings for this server name in Pagd3_SelectedOutputItems_Load", true, true, false, false, false, false, false);
 
@@ -90,7 +90,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                 GlobalItems.FinalExit(false);
             }
 
-            ItemsSettingsAccessDatabaseFunctions.PopulateListBoxWithOutputItems(GlobalItems.CurrentConnectionServer, (chkListItems));
+            ItemsSettingsAccessDatabaseFunctions.PopulateListBoxWithOutputItems(GlobalItems.CurrentConnectionServer, chkListItems);
         }
 
         public override bool OKToProceed()
@@ -107,7 +107,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
 
         private void chkLstItems_SelectedIndexChanged(System.Object sender, System.EventArgs e)
         {
-            txtDescription.Text = ItemsSettingsAccessDatabaseFunctions.GetLongDescriptionForCurrentItem((chkListItems));
+            txtDescription.Text = ItemsSettingsAccessDatabaseFunctions.GetLongDescriptionForCurrentItem(chkListItems);
         }
 
         private void chkSelectDeselect_CheckedChanged(System.Object sender, System.EventArgs e)
@@ -118,7 +118,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
 
         private void _chkListItems_SelectedIndexChanged(System.Object sender, System.EventArgs e)
         {
-            txtDescription.Text = ItemsSettingsAccessDatabaseFunctions.GetLongDescriptionForCurrentItem((chkListItems));
+            txtDescription.Text = ItemsSettingsAccessDatabaseFunctions.GetLongDescriptionForCurrentItem(chkListItems);
 
         }
 
