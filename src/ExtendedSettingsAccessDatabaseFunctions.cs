@@ -177,12 +177,12 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                 Logger.Log("(error) invalid params passed to SaveItemsSelectedForOutput on ExtendedSettingsAccessDatabaseFunctions", true, true, false, false, true, false, false);
                 return false;
             }
-            ItemsSettingsAccessDatabaseFunctions.ConnectionItemObject sOb;
+            ItemsSettingsAccessDatabaseFunctions.ConnectionItemObject checkedItem;
             string lSelectedIdList = "";
             for (int i = 0; i < pCheckedListBox.CheckedItems.Count; i++)
             {
-                sOb = (ItemsSettingsAccessDatabaseFunctions.ConnectionItemObject)pCheckedListBox.CheckedItems[i];
-                lSelectedIdList += sOb.Id.ToString() + ",";
+                checkedItem = (ItemsSettingsAccessDatabaseFunctions.ConnectionItemObject)pCheckedListBox.CheckedItems[i];
+                lSelectedIdList += checkedItem.Id.ToString() + ",";
             }
             //trim the last comma off if not empty
             if (lSelectedIdList.Length > 0)

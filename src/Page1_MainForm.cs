@@ -131,8 +131,8 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
             if (My.Settings.Default.CSVFolder.Length == 0 ||
                 !System.IO.Directory.Exists(My.Settings.Default.CSVFolder))
             {
-                string pPath = AppDomain.CurrentDomain.BaseDirectory + "CSV";
-                if (!Logger.CreateTempFolder(pPath, false))
+                string csvFolderPath = AppDomain.CurrentDomain.BaseDirectory + "CSV";
+                if (!Logger.CreateTempFolder(csvFolderPath, false))
                 {
                     Logger.Log(
                         "(error) Could not create CSV folder off installation directory - make sure you are running with an account that has rights to create folders or us the 'run as administrator' option if you're in Windows Vista or later.",
@@ -140,7 +140,7 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                     GlobalItems.FinalExit(false);
                 }
 
-                _txtCSVFolderPath.Text = pPath + "\\";
+                _txtCSVFolderPath.Text = csvFolderPath + "\\";
             }
             else
             {

@@ -288,18 +288,18 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                 File.Delete(emailAttachmentFileName);
 
             // efficiency - only zip the log file and not the CSV output if errors  / warnings
-            bool zipSucces;
+            bool zipSuccess;
             if (Logger.WarningCount > 0L | Logger.ErrorCount > 0L)
             {
-                zipSucces = CompressedFiles.CompressFilesToZip(emailAttachmentFileName, false, "", new string[] { Logger.MostRecentLogFileName, Logger.CurrentLogFileName });
+                zipSuccess = CompressedFiles.CompressFilesToZip(emailAttachmentFileName, false, "", new string[] { Logger.MostRecentLogFileName, Logger.CurrentLogFileName });
             }
             else
             {
-                zipSucces = CompressedFiles.CompressFilesToZip(emailAttachmentFileName, false, "", new string[] { _csvOutputFile.CurrentLogFileName });
+                zipSuccess = CompressedFiles.CompressFilesToZip(emailAttachmentFileName, false, "", new string[] { _csvOutputFile.CurrentLogFileName });
             }
 
             // if zip failed, make a note of it in the email
-            if (zipSucces == false)
+            if (zipSuccess == false)
             {
                 Logger.Log("(error) ZIP of log and CSV file failed", true, true, false, false, false, true);
                 emailBody = emailBody + "\n\r(error) Failed zipping log and CSV file for inclusion in the email - check the Call Handler Data Dump log files for details";
@@ -814,10 +814,10 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
         private void GetValue_Greetings_After_Action()
         {
             DataTable tblGreetingAfterActions;
-            DbFetchResult dtGreetingAfterActions = GlobalItems.CurrentConnectionServer.DatabaseFunctions.FillDataTableBlocking("SELECT greetingtype, Aftergreeting_action, aftergreeting_targetconversation, aftergreeting_targethandlerobjectid FROM vw_Greeting WHERE callhandlerObjectID=? ORDER By GreetingType ASC", out tblGreetingAfterActions, true, _dtCallHandler.Rows[0]["ObjectID"]);
-            if (dtGreetingAfterActions.Successful == false)
+            DbFetchResult greetingAfterActionsQuery = GlobalItems.CurrentConnectionServer.DatabaseFunctions.FillDataTableBlocking("SELECT greetingtype, Aftergreeting_action, aftergreeting_targetconversation, aftergreeting_targethandlerobjectid FROM vw_Greeting WHERE callhandlerObjectID=? ORDER By GreetingType ASC", out tblGreetingAfterActions, true, _dtCallHandler.Rows[0]["ObjectID"]);
+            if (greetingAfterActionsQuery.Successful == false)
             {
-                Logger.Log("(error) fetching GetValue_Greetings_After_Action for handler with query=SELECT greetingtype, Aftergreeting_action, aftergreeting_targetconversation, aftergreeting_targethandlerobjectid FROM vw_Greeting WHERE callhandlerObjectID=? ORDER By GreetingType ASC\nError=" + dtGreetingAfterActions.ErrorDetails, true);
+                Logger.Log("(error) fetching GetValue_Greetings_After_Action for handler with query=SELECT greetingtype, Aftergreeting_action, aftergreeting_targetconversation, aftergreeting_targethandlerobjectid FROM vw_Greeting WHERE callhandlerObjectID=? ORDER By GreetingType ASC\nError=" + greetingAfterActionsQuery.ErrorDetails, true);
 
                 // error...
                 if (Debugger.IsAttached)
@@ -859,10 +859,10 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
             // fetch the greeting enabled data
             DataTable tblGreetingEnabled;
             string query = "SELECT greetingtype, TimeExpires from vw_Greeting WHERE callhandlerObjectID=? AND GreetingType <> 'Standard' AND GreetingType <> 'Error' ORDER By GreetingType ASC";
-            DbFetchResult dtGreeeingEnabled = GlobalItems.CurrentConnectionServer.DatabaseFunctions.FillDataTableBlocking(query, out tblGreetingEnabled, true, _dtCallHandler.Rows[0]["ObjectID"]);
-            if (dtGreeeingEnabled.Successful == false)
+            DbFetchResult greetingEnabledQuery = GlobalItems.CurrentConnectionServer.DatabaseFunctions.FillDataTableBlocking(query, out tblGreetingEnabled, true, _dtCallHandler.Rows[0]["ObjectID"]);
+            if (greetingEnabledQuery.Successful == false)
             {
-                Logger.Log("(error) fetching Greetings_Enabled for handler with query=" + query + "\nError=" + dtGreeeingEnabled.ErrorDetails, true);
+                Logger.Log("(error) fetching Greetings_Enabled for handler with query=" + query + "\nError=" + greetingEnabledQuery.ErrorDetails, true);
 
                 // error...
                 if (Debugger.IsAttached)
@@ -946,10 +946,10 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
 
             // fetch the transfer rule data
             string query = "SELECT TransferRings from vw_TransferOption where CallHandlerObjectID=? ORDER BY TransferOptionType";
-            DbFetchResult tblTransferRulesQuery = GlobalItems.CurrentConnectionServer.DatabaseFunctions.FillDataTableBlocking(query, out DataTable tblTransferRules, true, _dtCallHandler.Rows[0]["ObjectID"]);
-            if (tblTransferRulesQuery.Successful == false)
+            DbFetchResult transferRulesQuery = GlobalItems.CurrentConnectionServer.DatabaseFunctions.FillDataTableBlocking(query, out DataTable tblTransferRules, true, _dtCallHandler.Rows[0]["ObjectID"]);
+            if (transferRulesQuery.Successful == false)
             {
-                Logger.Log("(error) fetching transfer rules for Rings_To_Wait:" + tblTransferRulesQuery.ErrorDetails, true);
+                Logger.Log("(error) fetching transfer rules for Rings_To_Wait:" + transferRulesQuery.ErrorDetails, true);
 
                 // error...
                 AddItemToOutputLine("(error)", false);
@@ -979,10 +979,10 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
 
             // fetch the transfer rule extension
             string query = "SELECT Extension FROM vw_TransferOption WHERE CallHandlerObjectID=? ORDER BY TransferOptionType";
-            DbFetchResult tblTransferRulesQuery = GlobalItems.CurrentConnectionServer.DatabaseFunctions.FillDataTableBlocking(query, out DataTable tblTransferRules, true, _dtCallHandler.Rows[0]["ObjectID"]);
-            if (tblTransferRulesQuery.Successful == false)
+            DbFetchResult transferRulesQuery = GlobalItems.CurrentConnectionServer.DatabaseFunctions.FillDataTableBlocking(query, out DataTable tblTransferRules, true, _dtCallHandler.Rows[0]["ObjectID"]);
+            if (transferRulesQuery.Successful == false)
             {
-                Logger.Log("(error) fetching transfer rules for Transfer_Number:" + tblTransferRulesQuery.ErrorDetails, true);
+                Logger.Log("(error) fetching transfer rules for Transfer_Number:" + transferRulesQuery.ErrorDetails, true);
 
                 // error...
                 AddItemToOutputLine("(error)", false);
@@ -1014,10 +1014,10 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
 
             // fetch the transfer rule type
             string query = "SELECT TransferType FROM vw_TransferOption WHERE CallHandlerObjectID=? ORDER BY TransferOptionType";
-            DbFetchResult tblTransferRulesQuery = GlobalItems.CurrentConnectionServer.DatabaseFunctions.FillDataTableBlocking(query, out DataTable tblTransferRules, true, _dtCallHandler.Rows[0]["ObjectID"]);
-            if (tblTransferRulesQuery.Successful == false)
+            DbFetchResult transferRulesQuery = GlobalItems.CurrentConnectionServer.DatabaseFunctions.FillDataTableBlocking(query, out DataTable tblTransferRules, true, _dtCallHandler.Rows[0]["ObjectID"]);
+            if (transferRulesQuery.Successful == false)
             {
-                Logger.Log("(error) fetching transfer rules for Transfer_Type:" + tblTransferRulesQuery.ErrorDetails, true);
+                Logger.Log("(error) fetching transfer rules for Transfer_Type:" + transferRulesQuery.ErrorDetails, true);
 
                 // error...
                 AddItemToOutputLine("(error)", false);
@@ -1053,8 +1053,8 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
             }
 
             // voice name file exists - if it's not marked deleted
-            bool fileExists = GlobalItems.CurrentConnectionServer.DatabaseFunctions.IsStreamFileMarkedDeleted(_dtCallHandler.Rows[0]["VoiceName"].ToString());
-            if (fileExists)
+            bool markedDeleted = GlobalItems.CurrentConnectionServer.DatabaseFunctions.IsStreamFileMarkedDeleted(_dtCallHandler.Rows[0]["VoiceName"].ToString());
+            if (markedDeleted)
             {
                 AddItemToOutputLine("", false);
             }
@@ -1141,8 +1141,8 @@ namespace Calranex.Unity.Connection.CallHandlerDataDump
                         }
                 }
                 string query = "SELECT StreamFile FROM vw_GreetingStreamFile WHERE CallHandlerObjectID=? AND GreetingType=?";
-                DbFetchResult dtGreetingWAV = GlobalItems.CurrentConnectionServer.DatabaseFunctions.FillDataTableBlocking(query, out DataTable tblGreetingWAV, false, _dtCallHandler.Rows[0]["ObjectID"], greetingType);
-                if (dtGreetingWAV.Successful == false)
+                DbFetchResult greetingWavQuery = GlobalItems.CurrentConnectionServer.DatabaseFunctions.FillDataTableBlocking(query, out DataTable tblGreetingWAV, false, _dtCallHandler.Rows[0]["ObjectID"], greetingType);
+                if (greetingWavQuery.Successful == false)
                 {
                     // processing error
                     AddItemToOutputLine("(error)", false);
